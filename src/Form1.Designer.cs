@@ -84,7 +84,7 @@ namespace KinectClient
             this.readPostureButton.Location = new System.Drawing.Point(563, 532);
             this.readPostureButton.Margin = new System.Windows.Forms.Padding(2);
             this.readPostureButton.Name = "readPostureButton";
-            this.readPostureButton.Size = new System.Drawing.Size(88, 19);
+            this.readPostureButton.Size = new System.Drawing.Size(88, 20);
             this.readPostureButton.TabIndex = 4;
             this.readPostureButton.Text = "Read postures";
             this.readPostureButton.UseVisualStyleBackColor = true;
@@ -95,7 +95,7 @@ namespace KinectClient
             this.visualizePostureButton.Location = new System.Drawing.Point(563, 557);
             this.visualizePostureButton.Margin = new System.Windows.Forms.Padding(2);
             this.visualizePostureButton.Name = "visualizePostureButton";
-            this.visualizePostureButton.Size = new System.Drawing.Size(88, 19);
+            this.visualizePostureButton.Size = new System.Drawing.Size(88, 20);
             this.visualizePostureButton.TabIndex = 5;
             this.visualizePostureButton.Text = "Visualize";
             this.visualizePostureButton.UseVisualStyleBackColor = true;
