@@ -11,7 +11,8 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
-string[] frames = File.ReadAllLines(args[0]).Where(line => line.Trim() != "").ToArray();
+byte[][] frames = File.ReadAllLines(args[0]).Select(line => line.Trim()).Where(line => line != "")
+    .Select(line => Encoding.ASCII.GetBytes(line)).ToArray();
 int port = args.Length > 1 ? int.Parse(args[1]) : 12345;
 TcpListener listener = new TcpListener(IPAddress.Loopback, port);
 listener.Start();
@@ -27,8 +28,7 @@ while (true)
         {
             for (int i = 0; ; i = (i + 1) % frames.Length)
             {
-                byte[] data = Encoding.ASCII.GetBytes(frames[i].Trim());
-                stream.Write(data, 0, data.Length);
+                stream.Write(frames[i], 0, frames[i].Length);
                 Thread.Sleep(1000);
             }
         }
