@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Drawing;
+using System.Globalization;
 
 namespace KinectClient
 {   
@@ -43,9 +44,9 @@ namespace KinectClient
                 string[] point3D = list[i].Split(new char[] { ',' });
                 Points.Add(new Point3D()
                 {
-                    X = float.Parse(point3D[0]),
-                    Y = float.Parse(point3D[1]),
-                    Z = float.Parse(point3D[2]),
+                    X = float.Parse(point3D[0], CultureInfo.InvariantCulture),
+                    Y = float.Parse(point3D[1], CultureInfo.InvariantCulture),
+                    Z = float.Parse(point3D[2], CultureInfo.InvariantCulture),
                     ScreenPoint = new System.Drawing.Point(int.Parse(point3D[3]), int.Parse(point3D[4])),
                     Type = point3D[5]
                 });
@@ -126,11 +127,12 @@ namespace KinectClient
         public new string ToString()
         {
             // Three decimals with no leading zero: 0.5 becomes ".500" and -0.25 becomes "-.250",
-            // which float.Parse reads back. Every point ends with ';', including the last.
+            // which float.Parse reads back. Every point ends with ';', including the last. The
+            // invariant culture keeps '.' apart from the ',' that separates the fields.
             string str = "";
             foreach (Point3D point3D in Points)
             {
-                str += string.Format("{0:.000},{1:.000},{2:.000},{3},{4},{5};", point3D.X, point3D.Y, point3D.Z, point3D.ScreenPoint.X, point3D.ScreenPoint.Y, point3D.Type);
+                str += string.Format(CultureInfo.InvariantCulture, "{0:.000},{1:.000},{2:.000},{3},{4},{5};", point3D.X, point3D.Y, point3D.Z, point3D.ScreenPoint.X, point3D.ScreenPoint.Y, point3D.Type);
             }
             return str;
         }

@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Threading;
+using System.IO;
 
 namespace KinectClient
 {
@@ -16,7 +17,7 @@ namespace KinectClient
         BodyPosture currentPosture;
 
         //List of postures
-        BodyPostures postures;
+        BodyPostures postures = new BodyPostures();
         private Thread thread = null;
 
         public Form1()
@@ -27,9 +28,6 @@ namespace KinectClient
 
         private void GetData()
         {
-            // postures is only created here, so the save, read and visualize buttons need Connect
-            // to have run first.
-            postures = new BodyPostures();
             TcpClient client = new TcpClient();
             try
             {
@@ -37,20 +35,17 @@ namespace KinectClient
                 Int32 port = Convert.ToInt32(textPort.Text);
                 client.Connect(server, port);
 
-                // There is no exit; the loop ends only when FormClosing aborts the thread.
-                while (true)
+                // Each frame is one line, and ReadLine blocks until its whole body data has arrived.
+                // The loop ends when the server closes the connection, a read fails, or FormClosing
+                // aborts the thread.
+                StreamReader reader = new StreamReader(client.GetStream(), System.Text.Encoding.ASCII);
+                String line;
+                while ((line = reader.ReadLine()) != null)
                 {
-                    // A failed read or parse is logged and the loop keeps going on the same
-                    // connection.
+                    // A failed parse is logged and the loop goes on with the next frame.
                     try
                     {
-                        NetworkStream stream = client.GetStream();
-
-                        Byte[] data = new byte[1048576];
-                        // Read the first batch of the TcpServer response bytes. From now on block until we can process the whole body data.
-                        Int32 count = stream.Read(data, 0, data.Length);
-                        // Each Read result is parsed as one whole frame.
-                        currentPosture = new BodyPosture(System.Text.Encoding.ASCII.GetString(data, 0, count));
+                        currentPosture = new BodyPosture(line);
                         UpdateBodyPosture(currentPosture);
                         // Limits updates to about two per second.
                         Thread.Sleep(500);
@@ -63,7 +58,7 @@ namespace KinectClient
             }
             catch (Exception exc)
             {
-                // Reached on unparsable port text or a failed connect.
+                // Reached on unparsable port text, a failed connect or a failed read.
                 System.Console.WriteLine(exc.ToString());
             }
 
@@ -100,7 +95,7 @@ namespace KinectClient
             {
                 try
                 {
-                    // Aborting is the only way GetData ends.
+                    // Aborting ends GetData while the server is still connected.
                     thread.Abort();
                 }
                 catch { }
@@ -110,6 +105,11 @@ namespace KinectClient
 
         private void savePostureButton_Click(object sender, EventArgs e)
         {
+            if (currentPosture == null)
+            {
+                Console.WriteLine("No posture received yet");
+                return;
+            }
             // Both lists must grow before WriteToFile, which writes their last entries.
             postures.Add(currentPosture);
             postures.names.Add(nameTextBox.Text);
@@ -122,10 +122,12 @@ namespace KinectClient
             postures.ReadAllPostures();
             postures.DisplayAllPostures();
             Console.WriteLine("{0} postures", postures.Count);
-            // Needs at least two stored files. Each usually classifies as its own name, at
-            // distance zero.
-            Console.WriteLine(postures.Classify(postures[0]));
-            Console.WriteLine(postures.Classify(postures[1]));
+            // Classifies the first two stored files, where there are. Each usually classifies as its
+            // own name, at distance zero.
+            if (postures.Count > 0)
+                Console.WriteLine(postures.Classify(postures[0]));
+            if (postures.Count > 1)
+                Console.WriteLine(postures.Classify(postures[1]));
         }
 
         private void visualizePostureButton_Click(object sender, EventArgs e)
@@ -142,6 +144,9 @@ namespace KinectClient
         private void buttonConnect_Click(object sender, EventArgs e)
         {
             thread = new Thread(GetData);
+            // A background thread does not keep the process alive after the form closes, even
+            // while Abort waits on a blocked read.
+            thread.IsBackground = true;
             thread.Start();
         }
 

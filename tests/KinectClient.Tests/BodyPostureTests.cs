@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -17,6 +18,19 @@ namespace KinectClient.Tests
 
             Assert.Equal(".500,-.250,2.000,100,50,Head;.100,.200,.300,7,8,Spine;", posture.ToString());
             Assert.Equal(new Point(7, 8), posture.Points[1].ScreenPoint);
+
+            // A culture with a decimal comma reads and writes the same text.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(".500,-.250,2.000,100,50,Head;.100,.200,.300,7,8,Spine;", posture.ToString());
+                Assert.Equal(posture.ToString(), new BodyPosture(posture.ToString()).ToString());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
 
             // A saved file's name line is skipped, and Name keeps the extension.
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");

@@ -76,12 +76,19 @@ namespace KinectClient.Tests
             server = accept.Result;
         }
 
-        void SendAndWaitForHead(string frame, int x, int y)
+        void Send(string text)
         {
-            byte[] data = Encoding.ASCII.GetBytes(frame);
+            byte[] data = Encoding.ASCII.GetBytes(text);
             server.GetStream().Write(data, 0, data.Length);
+        }
+
+        void SendAndWaitForHead(string text, int x, int y)
+        {
+            Send(text);
             WaitFor(() => Skeleton.GetPixel(x, y).ToArgb() == Color.Red.ToArgb());
         }
+
+        string[] Lines() => output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 
         string[] ReadPostures()
         {
@@ -89,24 +96,35 @@ namespace KinectClient.Tests
             File.WriteAllText("down.txt", Down + Environment.NewLine + "down" + Environment.NewLine);
             Connect();
             ((Button)Find("readPostureButton")).PerformClick();
-            return output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            return Lines();
         }
 
         [Fact]
         public void ConnectDrawsEachFrameReceived()
         {
             Connect();
-            SendAndWaitForHead(Up, 100, 50);
+            SendAndWaitForHead(Up + "\n", 100, 50);
 
             Assert.Equal(Color.Black.ToArgb(), Skeleton.GetPixel(100, 150).ToArgb());
+
+            // A frame split over two writes, then two frames in one write: each is drawn whole.
+            Send(Down.Substring(0, 10));
+            System.Threading.Thread.Sleep(200);
+            SendAndWaitForHead(Down.Substring(10) + "\n" + Up + "\n", 300, 250);
+            WaitFor(() => Skeleton.GetPixel(300, 250).ToArgb() == Color.White.ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), Skeleton.GetPixel(100, 50).ToArgb());
         }
 
         [Fact]
         public void SavePostureWritesThePointsLineThenTheNameLine()
         {
-            Connect();
-            SendAndWaitForHead(Up, 100, 50);
+            // Before START there is no posture, and nothing is written.
             Find("nameTextBox").Text = "wave";
+            ((Button)Find("savePostureButton")).PerformClick();
+            Assert.False(File.Exists("wave.txt"));
+
+            Connect();
+            SendAndWaitForHead(Up + "\n", 100, 50);
             ((Button)Find("savePostureButton")).PerformClick();
 
             Assert.Equal(new[] { Up, "wave" }, File.ReadAllLines(Path.Combine(folder, "wave.txt")));
@@ -115,6 +133,12 @@ namespace KinectClient.Tests
         [Fact]
         public void ReadPosturesPrintsEachPostureTheCountAndTheClasses()
         {
+            // One file, before START: it is printed and classified alone.
+            File.WriteAllText("up.txt", Up + Environment.NewLine + "up" + Environment.NewLine);
+            ((Button)Find("readPostureButton")).PerformClick();
+            Assert.Equal(new[] { Up, "1 postures", "up.txt" }, Lines());
+            output.GetStringBuilder().Clear();
+
             string[] lines = ReadPostures();
 
             // Files come in directory order; each posture is nearest to itself.
