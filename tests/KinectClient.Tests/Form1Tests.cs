@@ -94,7 +94,6 @@ namespace KinectClient.Tests
         {
             File.WriteAllText("up.txt", Up + Environment.NewLine + "up" + Environment.NewLine);
             File.WriteAllText("down.txt", Down + Environment.NewLine + "down" + Environment.NewLine);
-            Connect();
             ((Button)Find("readPostureButton")).PerformClick();
             return Lines();
         }
